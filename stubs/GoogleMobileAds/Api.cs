@@ -1,0 +1,26 @@
+// AdMob SDK stand-in: the ad size and the request that the game hands to the ad clients.
+namespace GoogleMobileAds.Api
+{
+	public class AdSize
+	{
+		public static readonly AdSize Banner = new AdSize(320, 50);
+		public int width, height;
+
+		public AdSize(int width, int height)
+		{
+			this.width = width;
+			this.height = height;
+		}
+	}
+
+	public class AdRequest
+	{
+		public class Builder
+		{
+			public AdRequest Build()
+			{
+				return new AdRequest();
+			}
+		}
+	}
+}
