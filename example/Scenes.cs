@@ -9,6 +9,7 @@ public static class Scenes
 		Application.levels["Splash"] = Splash;
 		Application.levels["Menu"] = Menu;
 		Application.levels["Game"] = Game;
+		Application.levels["VALVOTEC"] = ValvotecDemo.Scene;
 	}
 
 	static void Splash()
