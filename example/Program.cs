@@ -66,7 +66,8 @@ public static class Program
 			s.AppendLine();
 		}
 		foreach (GUI.Control c in GUI.drawn) s.AppendFormat("  gui {0} \"{1}\" at {2}, alpha {3:0.00}\n", c.kind, c.text, c.rect, c.alpha);
-		s.AppendFormat("  banner {0}, interstitials shown {1}\n", AdClient.banner != null && AdClient.banner.visible ? "shown" : "hidden", AdClient.interstitialsShown);
+		if (AdClient.banner != null)
+			s.AppendFormat("  banner {0} {1}, interstitials shown {2}\n", AdClient.banner.adUnitId, AdClient.banner.visible ? "shown" : "hidden", AdClient.interstitialsShown);
 		foreach (AudioSource a in Application.scene.SelectMany(o => o.GetComponents<AudioSource>()))
 			foreach (AudioClip clip in a.heard) s.AppendFormat("  sound {0} from {1}, pitch {2:0.00}, volume {3:0.00}\n", clip.name, a.gameObject.name, a.pitch, a.volume);
 		if (Application.url != null) s.AppendLine("  browser " + Application.url);

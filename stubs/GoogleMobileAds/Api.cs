@@ -3,14 +3,7 @@ namespace GoogleMobileAds.Api
 {
 	public class AdSize
 	{
-		public static readonly AdSize Banner = new AdSize(320, 50);
-		public int width, height;
-
-		public AdSize(int width, int height)
-		{
-			this.width = width;
-			this.height = height;
-		}
+		public static readonly AdSize Banner = new AdSize();
 	}
 
 	public class AdRequest

@@ -90,7 +90,8 @@ namespace UnityEngine
 
 	public class AudioSource : Behaviour
 	{
-		public AudioClip clip, oneShot;
+		public AudioClip clip;
+		AudioClip oneShot;
 		public bool mute, loop, playOnAwake;
 		public float pitch = 1, volume = 1;
 		float start = -1, shot;
@@ -159,8 +160,8 @@ namespace UnityEngine
 	{
 		public Sprite sprite;
 
-		// the sprite's size at 100 pixels a unit, around the object
-		public Bounds bounds { get { return new Bounds(transform.position, new Vector3(sprite.rect.width, sprite.rect.height) * 0.01f); } }
+		// the sprite's size at 100 pixels a unit
+		public Bounds bounds { get { return new Bounds { extents = new Vector3(sprite.rect.width, sprite.rect.height) * 0.005f }; } }
 	}
 
 	public class Texture : Object
