@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using UnityEngine;
@@ -13,10 +14,10 @@ public class ValvotecTests
 		return Play.Find<VALVOTECGui>("VALVOTEC");
 	}
 
-	static void Touch(GUI.Control c)
+	static void Touch(GUI.Control c, string then = "wait 0.6")
 	{
 		Play.Run(string.Format(CultureInfo.InvariantCulture, "touch {0} {1}", c.rect.x + c.rect.width / 2, c.rect.y + c.rect.height / 2));
-		Play.Run("wait 0.6");
+		Play.Run(then);
 	}
 
 	static GUI.Control Control(string text)
@@ -39,15 +40,19 @@ public class ValvotecTests
 	}
 
 	[Fact]
-	public void MessageBoxAnswersTheButtonTouchedAndFadesOut()
+	public void MessageBoxAnswersTheButtonTouchedOnceAndFadesOut()
 	{
 		VALVOTECGui gui = Open();
 		Assert.Same(gui, VALVOTECGui.Create(Play.Find<ValvotecDemo>("VALVOTEC")));
-		VALVOTECGui.MessageBoxButton? answer = null;
-		gui.MessageBox(VALVOTECGui.MessageBoxType.YES_LATER_NEVER, "Rate", "Rate it?", b => answer = b);
+		var answers = new List<VALVOTECGui.MessageBoxButton>();
+		gui.MessageBox(VALVOTECGui.MessageBoxType.YES_LATER_NEVER, "Rate", "Rate it?", answers.Add);
 		Play.Run("wait 0.6");
-		Touch(Control("Later"));
-		Assert.Equal(VALVOTECGui.MessageBoxButton.LATER, answer);
+		Texture background = GUI.drawn[0].image;
+		GUI.Control later = Control("Later");
+		Touch(later, "wait 0.2");
+		Assert.Same(background, GUI.drawn[0].image);
+		Touch(later);
+		Assert.Equal(new[] { VALVOTECGui.MessageBoxButton.LATER }, answers);
 		Assert.False(gui.enabled);
 	}
 

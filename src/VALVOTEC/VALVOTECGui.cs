@@ -34,11 +34,13 @@ namespace VALVOTEC
 			if (OnLog != null) OnLog(GetType().Name + ": " + log);
 		}
 		
+		private static Texture2D background = null;
 		private static Texture2D BackgroundTexture
 		{
 			get
 			{
-				Texture2D background  = new Texture2D(1, 1);
+				if (background != null) return background;
+				background  = new Texture2D(1, 1);
 				background.SetPixel(0, 0, new Color(.5f, .5f, .5f, .5f));
 				background.Apply();
 				return background;
@@ -70,6 +72,7 @@ namespace VALVOTEC
 		{
 			GUI.skin = skin;
 			GUI.matrix = guiMatrix;
+			GUI.enabled = !fadeOut;
 			
 			if(fadeIn) 
 			{

@@ -55,6 +55,7 @@ namespace UnityEngine
 				if (b.started && Live(b)) {
 					GUI.matrix = Matrix4x4.identity;
 					GUI.color = Color.white;
+					GUI.enabled = true;
 					b.Send("OnGUI");
 				}
 			Input.keys.Clear();
