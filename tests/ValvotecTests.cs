@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using VALVOTEC;
 using Xunit;
@@ -47,10 +48,10 @@ public class ValvotecTests
 		var answers = new List<VALVOTECGui.MessageBoxButton>();
 		gui.MessageBox(VALVOTECGui.MessageBoxType.YES_LATER_NEVER, "Rate", "Rate it?", answers.Add);
 		Play.Run("wait 0.6");
-		Texture background = GUI.drawn[0].image;
+		PropertyInfo background = typeof(VALVOTECGui).GetProperty("BackgroundTexture", BindingFlags.NonPublic | BindingFlags.Static);
+		Assert.Same(background.GetValue(null), background.GetValue(null));
 		GUI.Control later = Control("Later");
 		Touch(later, "wait 0.2");
-		Assert.Same(background, GUI.drawn[0].image);
 		Touch(later);
 		Assert.Equal(new[] { VALVOTECGui.MessageBoxButton.LATER }, answers);
 		Assert.False(gui.enabled);

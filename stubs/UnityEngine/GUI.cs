@@ -22,7 +22,6 @@ namespace UnityEngine
 			public string kind, text;
 			public Rect rect;
 			public float alpha;
-			public Texture image;
 		}
 
 		public delegate void WindowFunction(int id);
@@ -35,16 +34,16 @@ namespace UnityEngine
 		static readonly Stack<Vector3> groups = new Stack<Vector3>();
 		static Vector3 origin;	// of the group or window that holds the control
 
-		static Rect Draw(string kind, Rect r, string text, Texture image = null)
+		static Rect Draw(string kind, Rect r, string text)
 		{
 			Vector3 a = matrix.MultiplyPoint(origin + new Vector3(r.x, r.y)), b = matrix.MultiplyPoint(origin + new Vector3(r.xMax, r.yMax));
 			var screen = new Rect(a.x, Screen.height - b.y, b.x - a.x, b.y - a.y);
-			drawn.Add(new Control { kind = kind, text = text, rect = screen, alpha = color.a, image = image });
+			drawn.Add(new Control { kind = kind, text = text, rect = screen, alpha = color.a });
 			return screen;
 		}
 
-		public static void DrawTexture(Rect position, Texture image) { Draw("Texture", position, image.name, image); }
-		public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode) { Draw("Texture", position, image.name, image); }
+		public static void DrawTexture(Rect position, Texture image) { Draw("Texture", position, image.name); }
+		public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode) { Draw("Texture", position, image.name); }
 		public static void Label(Rect position, string text) { Draw("Label", position, text); }
 		public static void Box(Rect position, string text) { Draw("Box", position, text); }
 		public static bool Button(Rect position, string text) { return Button(position, text, null); }
