@@ -184,15 +184,15 @@ public class GameController : MonoBehaviour {
 
 		if(Social.localUser.authenticated == true){
 			if(score == 5)
-				Social.ReportProgress("YOUR_ACHIEVEMENT_ID_5", 100, score1 => {});
+				Social.ReportProgress("YOUR_ACHIEVEMENT_ID_5", 100, success => {});
 			else if(score == 10)
-				Social.ReportProgress("YOUR_ACHIEVEMENT_ID_10", 100, score2 => {});
+				Social.ReportProgress("YOUR_ACHIEVEMENT_ID_10", 100, success => {});
 			else if(score == 50)
-				Social.ReportProgress("YOUR_ACHIEVEMENT_ID_50", 100, score3 => {});
+				Social.ReportProgress("YOUR_ACHIEVEMENT_ID_50", 100, success => {});
 			else if(score == 100)
-				Social.ReportProgress("YOUR_ACHIEVEMENT_ID_100", 100, score4 => {});
+				Social.ReportProgress("YOUR_ACHIEVEMENT_ID_100", 100, success => {});
 			else if(score == 500)
-				Social.ReportProgress("YOUR_ACHIEVEMENT_ID_500", 100, score5 => {});
+				Social.ReportProgress("YOUR_ACHIEVEMENT_ID_500", 100, success => {});
 		}
 	}
 
