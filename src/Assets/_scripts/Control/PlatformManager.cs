@@ -32,9 +32,7 @@ public class PlatformManager : MonoBehaviour {
 	void Awake()
 	{
 		for (int i=0; i<numPlatforms; i++) {
-			GameObject objTemp;
-			objTemp = Instantiate(platformPrefab, platformCreatePosition, Quaternion.identity) as GameObject;
-			listPlatforms.Add(objTemp);
+			listPlatforms.Add(Instantiate(platformPrefab, platformCreatePosition, Quaternion.identity) as GameObject);
 		}
 	
 		platformBounds = listPlatforms[0].GetComponentInChildren< SpriteRenderer >().bounds;
