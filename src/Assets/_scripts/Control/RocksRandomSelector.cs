@@ -6,9 +6,9 @@ public class RocksRandomSelector : MonoBehaviour {
 	public Texture[] textures;
 
 	void Awake () {
-		int q = Random.Range (0, textures.Length);
+		int index = Random.Range (0, textures.Length);
 
-		leftRock.material.mainTexture = textures [q];
-		rightRock.material.mainTexture = textures [q];
+		leftRock.material.mainTexture = textures [index];
+		rightRock.material.mainTexture = textures [index];
 	}
 }
